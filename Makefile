@@ -4,6 +4,7 @@ export LANG := ru_RU.UTF-8
 export DOTNET_CLI_UI_LANGUAGE := en
 
 build:
+	dotnet build stubs/SiteStub
 	dotnet build src
 
 test:

@@ -302,7 +302,7 @@ namespace SpinlyzerData
             save2Log("Starting.");
 
             //Create Session
-            string url = "https://spinlyzer.com/Account/Login";
+            string url = (defs.Config.ContainsKey("SPINLyzerURL") ? defs.Config["SPINLyzerURL"] : "https://spinlyzer.com") + "/Account/Login";
 
             client.BaseAddress = url;
             NameValueCollection nvc = new NameValueCollection();
@@ -547,7 +547,7 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
             else
             if (newVillain.chipEV == "-" && newVillain.Games.Length > 1 && newVillain.Games != "HIDDEN" && Convert.ToInt32(newVillain.Games) > 3000)
                 dataGridView1.Rows[0].Cells[2].Style.BackColor = Color.Aquamarine;
-            dataGridView1.CurrentCell.Selected = false;
+            if (dataGridView1.CurrentCell != null) dataGridView1.CurrentCell.Selected = false;
         }
         public static void addVillain2Cache(DataRow dr)
         {

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace SpinlyzerData.Tests
 {
+    [Collection("program")]
     public class SettingsTests
     {
         [Fact]
