@@ -77,6 +77,18 @@ namespace SpinlyzerData.Tests
             return form;
         }
 
+        // Runs the window's message loop, with its timer, until done() holds or 15 seconds pass.
+        public static void PumpUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.True(done());
+        }
+
         public static object CallPrivate(object target, string method)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, null);
