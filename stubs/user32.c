@@ -11,35 +11,60 @@
 typedef int (*EnumWindowsProc)(intptr_t hWnd, int lParam);
 
 static Display *display;
+static XErrorHandler old_handler;
 
 /* A window may close between two calls: its errors are ignored. */
 static int ignore_error(Display *d, XErrorEvent *e) { (void)d; (void)e; return 0; }
 
-static Display *open_display(void)
+/* Opens the display once and ignores window errors until end(); 0 when there is no display. */
+static int begin(void)
 {
     if (!display) display = XOpenDisplay(NULL);
-    return display;
+    if (display) old_handler = XSetErrorHandler(ignore_error);
+    return display != NULL;
+}
+
+static void end(void)
+{
+    XSync(display, False);
+    XSetErrorHandler(old_handler);
+}
+
+/* A window property of the given type, or NULL; free it with XFree. */
+static unsigned char *property(Window w, Atom name, Atom type, unsigned long *count)
+{
+    Atom actual;
+    int format;
+    unsigned long rest;
+    unsigned char *data = NULL;
+    XGetWindowProperty(display, w, name, 0, 4096, False, type, &actual, &format, count, &rest, &data);
+    return data;
 }
 
 /* The window's title, UTF-8, or NULL; free it with XFree. */
 static unsigned char *title_of(Window w)
 {
-    Atom type;
-    int format;
-    unsigned long count, rest;
-    unsigned char *data = NULL;
-    XGetWindowProperty(display, w, XInternAtom(display, "_NET_WM_NAME", False), 0, 4096, False,
-                       XInternAtom(display, "UTF8_STRING", False), &type, &format, &count, &rest, &data);
-    if (data) return data;
-    XGetWindowProperty(display, w, XA_WM_NAME, 0, 4096, False, AnyPropertyType, &type, &format, &count, &rest, &data);
-    return data;
+    unsigned long count;
+    unsigned char *title = property(w, XInternAtom(display, "_NET_WM_NAME", False), XInternAtom(display, "UTF8_STRING", False), &count);
+    return title ? title : property(w, XA_WM_NAME, AnyPropertyType, &count);
+}
+
+/* Copies text into buffer, cut to maxCount including the terminator; returns the length copied. */
+static int copy_out(const char *text, char *buffer, int maxCount)
+{
+    if (maxCount <= 0) return 0;
+    strncpy(buffer, text ? text : "", maxCount - 1);
+    buffer[maxCount - 1] = 0;
+    return (int)strlen(buffer);
 }
 
 int EnumWindows(EnumWindowsProc proc, int lParam)
 {
     Window root, parent, *children = NULL;
-    unsigned int count;
-    if (!open_display() || !XQueryTree(display, DefaultRootWindow(display), &root, &parent, &children, &count)) return 0;
+    unsigned int count = 0;
+    if (!begin()) return 0;
+    XQueryTree(display, DefaultRootWindow(display), &root, &parent, &children, &count);
+    end();
     for (unsigned int i = 0; i < count; i++)
         if (!proc((intptr_t)children[i], lParam)) break;
     if (children) XFree(children);
@@ -49,56 +74,40 @@ int EnumWindows(EnumWindowsProc proc, int lParam)
 int IsWindowVisible(intptr_t hWnd)
 {
     XWindowAttributes attributes;
-    XErrorHandler old = XSetErrorHandler(ignore_error);
-    int visible = open_display() && XGetWindowAttributes(display, (Window)hWnd, &attributes) && attributes.map_state == IsViewable;
-    XSetErrorHandler(old);
+    if (!begin()) return 0;
+    int visible = XGetWindowAttributes(display, (Window)hWnd, &attributes) && attributes.map_state == IsViewable;
+    end();
     return visible;
-}
-
-int GetWindowTextLength(intptr_t hWnd)
-{
-    if (!open_display()) return 0;
-    XErrorHandler old = XSetErrorHandler(ignore_error);
-    unsigned char *title = title_of((Window)hWnd);
-    XSync(display, False);
-    XSetErrorHandler(old);
-    int length = title ? (int)strlen((char *)title) : 0;
-    if (title) XFree(title);
-    return length;
 }
 
 int GetWindowText(intptr_t hWnd, char *text, int maxCount)
 {
-    if (maxCount <= 0) return 0;
-    text[0] = 0;
-    if (!open_display()) return 0;
-    XErrorHandler old = XSetErrorHandler(ignore_error);
+    if (!begin()) return copy_out(NULL, text, maxCount);
     unsigned char *title = title_of((Window)hWnd);
-    XSync(display, False);
-    XSetErrorHandler(old);
-    if (!title) return 0;
-    strncpy(text, (char *)title, maxCount - 1);
-    text[maxCount - 1] = 0;
-    XFree(title);
-    return (int)strlen(text);
+    end();
+    int length = copy_out((char *)title, text, maxCount);
+    if (title) XFree(title);
+    return length;
+}
+
+/* The title's length in bytes, which the UTF-8 marshalling of the caller's buffer needs. */
+int GetWindowTextLength(intptr_t hWnd)
+{
+    char text[4096];
+    return GetWindowText(hWnd, text, sizeof text);
 }
 
 /* The process id comes from _NET_WM_PID; the window's thread id is given as the same number. */
 uint32_t GetWindowThreadProcessId(intptr_t hWnd, uint32_t *processId)
 {
-    Atom type;
-    int format;
-    unsigned long count, rest;
-    unsigned char *data = NULL;
+    unsigned long count = 0;
     uint32_t pid = 0;
-    if (!open_display()) return 0;
-    XErrorHandler old = XSetErrorHandler(ignore_error);
-    XGetWindowProperty(display, (Window)hWnd, XInternAtom(display, "_NET_WM_PID", False), 0, 1, False,
-                       XA_CARDINAL, &type, &format, &count, &rest, &data);
-    XSync(display, False);
-    XSetErrorHandler(old);
-    if (data && count == 1) pid = (uint32_t)*(unsigned long *)data;
-    if (data) XFree(data);
+    if (begin()) {
+        unsigned char *data = property((Window)hWnd, XInternAtom(display, "_NET_WM_PID", False), XA_CARDINAL, &count);
+        end();
+        if (data && count == 1) pid = (uint32_t)*(unsigned long *)data;
+        if (data) XFree(data);
+    }
     if (processId) *processId = pid;
     return pid;
 }
@@ -107,20 +116,13 @@ uint32_t GetWindowThreadProcessId(intptr_t hWnd, uint32_t *processId)
 int GetClassName(intptr_t hWnd, char *className, int maxCount)
 {
     XClassHint hint = { NULL, NULL };
-    if (maxCount <= 0) return 0;
-    className[0] = 0;
-    if (!open_display()) return 0;
-    XErrorHandler old = XSetErrorHandler(ignore_error);
+    if (!begin()) return copy_out(NULL, className, maxCount);
     XGetClassHint(display, (Window)hWnd, &hint);
-    XSync(display, False);
-    XSetErrorHandler(old);
-    if (hint.res_class) {
-        strncpy(className, hint.res_class, maxCount - 1);
-        className[maxCount - 1] = 0;
-        XFree(hint.res_class);
-    }
+    end();
+    int length = copy_out(hint.res_class, className, maxCount);
+    if (hint.res_class) XFree(hint.res_class);
     if (hint.res_name) XFree(hint.res_name);
-    return (int)strlen(className);
+    return length;
 }
 
 /* There is no shell's desktop window here. */
