@@ -12,7 +12,7 @@ namespace SpinlyzerData.Tests
         public void SavedDialogValuesAreWrittenAndReadBack()
         {
             string dir = TestEnv.NewWorkDir();
-            string hhPath = Directory.CreateDirectory(Path.Combine(dir, "HandHistory")).FullName;
+            string hhPath = Path.Combine(dir, "HH");
             var dialog = new ConfigForm();
             dialog.Show();
             Assert.Equal("14", TestEnv.Find<TextBox>(dialog, "textBox_RegRenewDays").Text);
