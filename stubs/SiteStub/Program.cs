@@ -10,8 +10,8 @@ string[] lines = File.ReadAllLines(args[1]);
 // The header names the columns: name, reg, then the site's labels of the stats and of the two series.
 string[] labels = lines[0].Split('\t');
 var players = new Dictionary<string, string[]>();
-foreach (string line in lines.Skip(1))
-    if (line.Length > 0 && line[0] != '#') players[line.Split('\t')[0]] = line.Split('\t');
+foreach (string[] fields in lines.Skip(1).Where(line => line.Length > 0 && line[0] != '#').Select(line => line.Split('\t')))
+    players[fields[0]] = fields;
 var sessions = new HashSet<string>();
 
 var listener = new HttpListener();
