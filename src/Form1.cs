@@ -413,7 +413,7 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
                 DataRow vRow = playersCache[0]; //select this row
                 TimeSpan span = d1 - (DateTime)vRow["Date"]; //Date diff
                 //Expire Rules
-                if (vRow["spinEV"].Equals("-") && vRow["chipEV"].Equals("-") && vRow["Regs cEV"].Equals("-") && vRow["Non-Regs cEV"].Equals("-") && span.Hours > 0) { save2Log("Needs reload: low player data"); needDownload = false; }
+                if (vRow["spinEV"].Equals("-") && vRow["chipEV"].Equals("-") && vRow["Regs cEV"].Equals("-") && vRow["Non-Regs cEV"].Equals("-") && span.TotalHours >= 1) { save2Log("Needs reload: low player data"); needDownload = false; }
                 // The else chain means a "Reg" row is aged by RegRenewDays and a "-" row by
                 // FishRenewDays; any other reg value never expires by age. span.Days counts whole
                 // days only.
