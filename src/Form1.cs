@@ -681,58 +681,64 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
             // arrives meanwhile does not start a second read.
             if (defs.addingPlayers) return;
             defs.addingPlayers = true;
-            save2Log("Finding table #" + table.PSTableNum);
-            // Takes the first hand history file whose name contains "T" plus the table number,
-            // under the folder of the configured nickname.
-            string[] pathStrings = Directory.GetFiles(defs.Config["PSHandHistoryPath"] + @"\" + defs.Config["MyNickName"] + @"\", "*T" + table.PSTableNum + "*.txt");
-            if (pathStrings.Length > 0)
+            try
             {
-                save2Log("Found HH file: " + pathStrings[0] + ", loading...");
-                int addedCnt = 0;
-                using (StreamReader sr = File.OpenText(pathStrings[0]))
+                save2Log("Finding table #" + table.PSTableNum);
+                // Takes the first hand history file whose name contains "T" plus the table number,
+                // under the folder of the configured nickname.
+                string[] pathStrings = Directory.GetFiles(defs.Config["PSHandHistoryPath"] + @"\" + defs.Config["MyNickName"] + @"\", "*T" + table.PSTableNum + "*.txt");
+                if (pathStrings.Length > 0)
                 {
-                    // Only the first 7 lines are read, where the seat lines of the first hand
-                    // appear.
-                    for (int i = 0; i < 7; i++)
+                    save2Log("Found HH file: " + pathStrings[0] + ", loading...");
+                    int addedCnt = 0;
+                    using (StreamReader sr = File.OpenText(pathStrings[0]))
                     {
-                        string s = String.Empty;
-                        if ((s = sr.ReadLine()) != null)
+                        // Only the first 7 lines are read, where the seat lines of the first hand
+                        // appear.
+                        for (int i = 0; i < 7; i++)
                         {
-                            if (s.IndexOf("Seat ") == 0)
+                            string s = String.Empty;
+                            if ((s = sr.ReadLine()) != null)
                             {
-                                // The nickname sits between "Seat N: " and " (500". Example: "Seat
-                                // 1: Bob (500 in chips)" has "(500" at index 12, so Substring(8,
-                                // 3) gives "Bob". This needs a one-digit seat number and a
-                                // 500-chip starting stack.
-                                string pNick = s.Substring(8, s.IndexOf("(500") - 9); //Seat 1: nickname (500 in chips)
-                                //проверка:  1. не равно заданному нику  2. не назначен в списке текущих игроков
-                                var currLists = defs.currPlayers.Select(kvp => kvp.Key).ToList();
-                                if (pNick != defs.Config["MyNickName"] && !currLists.Contains(pNick))
+                                if (s.IndexOf("Seat ") == 0)
                                 {
-                                    //Add to CURRENT BOARD PLAYERS LIST
-                                    save2Log("Got new player: " + pNick + " on " + table.PSTableNum);
-                                    defs.currPlayers.Insert(0, new KeyValuePair<string, string>(pNick, table.PSTableNum));
-                                    LoadSpinlyzerData(pNick);
-                                    addedCnt++;
+                                    // The nickname sits between "Seat N: " and " (500". Example: "Seat
+                                    // 1: Bob (500 in chips)" has "(500" at index 12, so Substring(8,
+                                    // 3) gives "Bob". This needs a one-digit seat number and a
+                                    // 500-chip starting stack.
+                                    string pNick = s.Substring(8, s.IndexOf("(500") - 9); //Seat 1: nickname (500 in chips)
+                                    //проверка:  1. не равно заданному нику  2. не назначен в списке текущих игроков
+                                    var currLists = defs.currPlayers.Select(kvp => kvp.Key).ToList();
+                                    if (pNick != defs.Config["MyNickName"] && !currLists.Contains(pNick))
+                                    {
+                                        //Add to CURRENT BOARD PLAYERS LIST
+                                        save2Log("Got new player: " + pNick + " on " + table.PSTableNum);
+                                        defs.currPlayers.Insert(0, new KeyValuePair<string, string>(pNick, table.PSTableNum));
+                                        LoadSpinlyzerData(pNick);
+                                        addedCnt++;
+                                    }
                                 }
                             }
                         }
-                    }
-                    if (addedCnt > 0)
-                    {
-                        save2Log("Added " + addedCnt.ToString() + " players.");
-                        // namesGot is set only after at least one player was added, so a table
-                        // whose file has no new seat lines yet is read again on the next tick.
-                        table.namesGot = true; //we got names for all players when playing
-                    }
-                    else
-                    {
-                        save2Log("No players added.");
-                    }
+                        if (addedCnt > 0)
+                        {
+                            save2Log("Added " + addedCnt.ToString() + " players.");
+                            // namesGot is set only after at least one player was added, so a table
+                            // whose file has no new seat lines yet is read again on the next tick.
+                            table.namesGot = true; //we got names for all players when playing
+                        }
+                        else
+                        {
+                            save2Log("No players added.");
+                        }
 
+                    }
                 }
             }
-            defs.addingPlayers = false;
+            finally
+            {
+                defs.addingPlayers = false;
+            }
         }
         public void ClearPlayersList()
         {

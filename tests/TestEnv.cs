@@ -73,6 +73,8 @@ namespace SpinlyzerData.Tests
                 "SPINLyzerURL=" + site.Url });
             File.AppendAllLines(defs.ConfigPath, extraLines);
             var form = new Form1();
+            // The program ends with its window, and its timer with it; here the next test goes on.
+            form.FormClosed += (sender, e) => ((Timer)typeof(Form1).GetField("timer1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Stop();
             form.Show();
             return form;
         }
