@@ -393,7 +393,7 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
         private void LoadSpinlyzerData(string newPlayer)
         {
             DateTime d1 = DateTime.Now;
-            bool needDownload = false;
+            bool useCache = false;
             VillainData newVillain = new VillainData();
             DataRow dr = defs.PlayersData.NewRow();
             save2Log("Spinlyzing player: " + newPlayer);
@@ -406,24 +406,24 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
             if (playersCache.Length == 1) //EXISTS
             {
                 save2Log("Player '" + newPlayer + "' found in cache.");
-                // Despite its name, needDownload set to true means the cached row will be used;
-                // each expiry rule below sets it back to false to force a download.
-                needDownload = true;
+                // The cached row is used unless an expiry rule below sets useCache back to false to
+                // force a download.
+                useCache = true;
                 #region CheckExpire
                 DataRow vRow = playersCache[0]; //select this row
                 TimeSpan span = d1 - (DateTime)vRow["Date"]; //Date diff
                 //Expire Rules
-                if (vRow["spinEV"].Equals("-") && vRow["chipEV"].Equals("-") && vRow["Regs cEV"].Equals("-") && vRow["Non-Regs cEV"].Equals("-") && span.TotalHours >= 1) { save2Log("Needs reload: low player data"); needDownload = false; }
+                if (vRow["spinEV"].Equals("-") && vRow["chipEV"].Equals("-") && vRow["Regs cEV"].Equals("-") && vRow["Non-Regs cEV"].Equals("-") && span.TotalHours >= 1) { save2Log("Needs reload: low player data"); useCache = false; }
                 // The else chain means a "Reg" row is aged by RegRenewDays and a "-" row by
                 // FishRenewDays; any other reg value never expires by age. span.Days counts whole
                 // days only.
-                if (vRow["reg"].Equals("Reg") && span.Days >= Convert.ToInt32(defs.Config["RegRenewDays"])) { save2Log("Needs reload: Reg > " + defs.Config["RegRenewDays"] + " days (" + span.Days.ToString() + ")"); needDownload = false; }
+                if (vRow["reg"].Equals("Reg") && span.Days >= Convert.ToInt32(defs.Config["RegRenewDays"])) { save2Log("Needs reload: Reg > " + defs.Config["RegRenewDays"] + " days (" + span.Days.ToString() + ")"); useCache = false; }
                 else
-                if (vRow["reg"].Equals("-") && span.Days >= Convert.ToInt32(defs.Config["FishRenewDays"])) { save2Log("Needs reload: Fish > " + defs.Config["FishRenewDays"] + " days (" + span.Days.ToString() + ")"); needDownload = false; }
+                if (vRow["reg"].Equals("-") && span.Days >= Convert.ToInt32(defs.Config["FishRenewDays"])) { save2Log("Needs reload: Fish > " + defs.Config["FishRenewDays"] + " days (" + span.Days.ToString() + ")"); useCache = false; }
 
                 #endregion CheckExpire
                 #region LoadFromCache
-                if (needDownload)
+                if (useCache)
                 {
                     save2Log("Using '" + newPlayer + "' data from cache.");
                     newVillain.Reg = (string)vRow["reg"];
@@ -441,7 +441,7 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
                 else { save2Log("Clearing player from cache."); vRow.Delete(); defs.PlayersCache.AcceptChanges(); }
                 #endregion LoadFromCache
             }
-            if (!needDownload)
+            if (!useCache)
             {
                 #region GetFromInet
                 string myData;
@@ -529,7 +529,7 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
             save2Log("Adding row name = " + dr["name"] + " (newPlayer: " + newPlayer + ")");
             defs.PlayersData.Rows.InsertAt(dr, 0);
             //***Writing Cache
-            if (!needDownload) addVillain2Cache(dr);
+            if (!useCache) addVillain2Cache(dr);
             // The Length and "HIDDEN" checks keep placeholder values away from Convert. The dot is
             // swapped for a comma, so parsing relies on a culture with a comma decimal separator.
             // Example: "32.5%" becomes "32,5", i.e. 32.5, which is at least 30 and colours the
