@@ -139,10 +139,10 @@ namespace SpinlyzerData
                     GetWindowThreadProcessId(hWnd, out windowPid);
                     if (windowPid != PSproc.Id) return true;
 
-                    var ccctb = new StringBuilder(255);
-                    GetClassName(hWnd, ccctb, 255);
+                    var className = new StringBuilder(255);
+                    GetClassName(hWnd, className, 255);
                     // Only windows of this class count as tables.
-                    if (ccctb.ToString() != "PokerStarsTableFrameClass") return true;
+                    if (className.ToString() != "PokerStarsTableFrameClass") return true;
 
                     var sb = new StringBuilder(length);
                     GetWindowText(hWnd, sb, length + 1);
@@ -174,9 +174,9 @@ namespace SpinlyzerData
                     GetWindowThreadProcessId(hWnd, out windowPid);
                     if (windowPid != PSproc.Id) return true;
 
-                    var ccctb = new StringBuilder(255);
-                    GetClassName(hWnd, ccctb, 255);
-                    if (ccctb.ToString() != "ptTableCoverClass") return true;
+                    var className = new StringBuilder(255);
+                    GetClassName(hWnd, className, 255);
+                    if (className.ToString() != "ptTableCoverClass") return true;
 
                     nint hParent = GetParent(hWnd);
 
@@ -485,9 +485,9 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
                     {
                         // The script was checked to contain the series name first, so the search
                         // inside GetSubstringData finds it.
-                        string ssCEV = GetSubstringData(script.InnerText, "Showdown CEV", "[[", "]]");
+                        string series = GetSubstringData(script.InnerText, "Showdown CEV", "[[", "]]");
 
-                        MatchCollection strResult = Regex.Matches(ssCEV, strMatch);
+                        MatchCollection strResult = Regex.Matches(series, strMatch);
                         // Takes the last [x,y] pair of the series and keeps its second field.
                         // Example: "[[1,10],[2,1234]]" gives "1234", which N0 formats with the
                         // current culture's group separator, e.g. "1,234". One-character values
@@ -497,8 +497,8 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
                     }
                     if (script.InnerText.Contains("'NonSD Chips'"))
                     {
-                        string ssCEV = GetSubstringData(script.InnerText, "NonSD Chips", "[[", "]]");
-                        MatchCollection strResult = Regex.Matches(ssCEV, strMatch);
+                        string series = GetSubstringData(script.InnerText, "NonSD Chips", "[[", "]]");
+                        MatchCollection strResult = Regex.Matches(series, strMatch);
                         newVillain.NonSDChips = strResult[strResult.Count - 1].Groups[1].ToString().Split(',')[1];
                         if (newVillain.NonSDChips.Length > 1) newVillain.NonSDChips = Convert.ToInt32(newVillain.NonSDChips).ToString("N0");
                     }
