@@ -40,7 +40,7 @@ namespace SpinlyzerData
         private void button_SelectPSHHpath_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog dial = new FolderBrowserDialog();
-            DialogResult res = dial.ShowDialog();
+            dial.ShowDialog();
 
             // A fresh dialog starts with an empty path, so cancelling reaches the else branch.
             if (!string.IsNullOrWhiteSpace(dial.SelectedPath))

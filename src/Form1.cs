@@ -55,7 +55,6 @@ namespace SpinlyzerData
             public static IDictionary<nint, string> GetOpenWindows()
             {
                 var windows = new Dictionary<nint, string>();
-                nint shellWindow = GetShellWindow();
                 EnumWindows(delegate (nint hWnd, int lParam)
                 {
 
@@ -74,7 +73,6 @@ namespace SpinlyzerData
             public static List<nint> GetAllOpenPopups()
             {
                 var windows = new List<nint>();
-                nint shellWindow = GetShellWindow();
 
                 EnumWindows(delegate (nint hWnd, int lParam)
                 {
@@ -119,8 +117,7 @@ namespace SpinlyzerData
             }
             public static Dictionary<nint, string> GetPSOpenTables()
             {
-                Process PSproc = new Process();
-                nint hShellWindow = GetShellWindow();
+                Process PSproc;
                 var dictWindows = new Dictionary<nint, string>();
 
                 // With no PokerStars process the result is empty; with several, only the first
@@ -156,8 +153,7 @@ namespace SpinlyzerData
             }
             public static Dictionary<nint, nint> GetOpenHUDs()
             {
-                Process PSproc = new Process();
-                nint hShellWindow = GetShellWindow();
+                Process PSproc;
                 var dictWindows = new Dictionary<nint, nint>();
 
                 try { PSproc = Process.GetProcessesByName("PokerTrackerHud4")[0]; }
@@ -747,7 +743,7 @@ defs.PlayersCache.Columns.Add("Date", typeof(DateTime));
                 // Walks backwards because entries are removed inside the loop.
                 for (int i = defs.currPlayers.Count; i != 0; i--)
                 {
-                    int j = 0; j = defs.PSTables.Count;
+                    int j = defs.PSTables.Count;
                     for (; j != 0; j--)
                     {
                         if (defs.currPlayers[i - 1].Value == defs.PSTables[j - 1].PSTableNum) break;
