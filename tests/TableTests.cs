@@ -43,15 +43,15 @@ namespace SpinlyzerData.Tests
         [Fact]
         public void TableReadFailureDoesNotStopLaterReads()
         {
-            string dir = TestEnv.NewWorkDir();
-            Directory.Delete(Path.Combine(dir, "HH", "Hero"));
+            string heroDir = Path.Combine(TestEnv.NewWorkDir(), "HH", "Hero");
+            Directory.Delete(heroDir);
             var table = new PSTableData { PSTableNum = "2345678901" };
             using (Form1 form = TestEnv.Start(site))
             {
                 // The client has not yet made the nickname's hand-history folder.
                 Assert.Throws<DirectoryNotFoundException>(() => form.ReadPlayerNames(table));
-                Directory.CreateDirectory(Path.Combine(dir, "HH", "Hero"));
-                File.WriteAllLines(Path.Combine(dir, "HH", "Hero", "HH20261213 T2345678901 No Limit Hold'em $1.txt"), new[] { "Seat 1: Hero (500 in chips)", "Seat 2: BigReg (500 in chips)" });
+                Directory.CreateDirectory(heroDir);
+                File.WriteAllLines(Path.Combine(heroDir, "HH20261213 T2345678901 No Limit Hold'em $1.txt"), new[] { "Seat 1: Hero (500 in chips)", "Seat 2: BigReg (500 in chips)" });
                 form.ReadPlayerNames(table);
                 Assert.Equal("BigReg", Assert.Single(defs.currPlayers).Key);
                 form.Close();
